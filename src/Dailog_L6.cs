@@ -1,0 +1,92 @@
+using UnityEngine;
+
+using UnityEngine.SceneManagement;
+
+
+public class Dailog_L6 : MonoBehaviour {
+	
+	public GameObject Start_Text;
+	public GameObject Start_Answer;
+
+	public AudioClip Male1_Voice;
+	public AudioClip Male1_Answer_Voice;
+
+
+	AudioSource audio_source;
+
+	// Use this for initialization
+	void Start () {
+
+		Start_Text.SetActive(false);
+		Start_Answer.SetActive(false);
+		
+
+		audio_source = GetComponent<AudioSource>();
+
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+
+
+	/// <summary>
+	/// A "StartText" zone shows the line for 5 seconds, then the answer for 5 seconds: 10 seconds
+	/// in all.
+	/// </summary>
+	public void OnTriggerEnter(Collider col){
+		
+		if(col.gameObject.tag == "StartText"){
+			
+			audio_source.PlayOneShot(Male1_Voice,0.3f);
+			Start_Text.SetActive(true);
+			
+			print("working");
+			
+			Invoke("Wait_For_Start_Answer",5f);
+		}
+		
+		
+	}
+	
+	
+	/// <summary>
+	/// Leaving clears both texts and the audio. The scheduled answer can still show after exit.
+	/// </summary>
+	public void OnTriggerExit(Collider col){
+		
+		if(col.gameObject.tag == "StartText"){
+			
+			audio_source.Stop();
+			Start_Text.SetActive(false);
+			Start_Answer.SetActive(false);
+		}
+		
+		
+	}
+	
+	
+	
+	/// <summary>
+	/// Called by name through Invoke, so its name must match the string.
+	/// </summary>
+	void Wait_For_Start_Answer(){
+		Start_Text.SetActive(false);
+		Start_Answer.SetActive(true);
+		audio_source.PlayOneShot(Male1_Answer_Voice,0.3f);	
+		Invoke("StartAnswer",5f);
+		
+	}
+	
+	
+	
+	void StartAnswer(){
+		audio_source.Stop();
+		Start_Answer.SetActive(false);
+		
+	}
+
+}
