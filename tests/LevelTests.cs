@@ -11,15 +11,19 @@ public class LevelTests
         Assert.True(Stage.Cleared);
     }
 
+    /// <summary>The talk triggers tagged Job, Jobb and Jobbb; each talk shows the next speaker.</summary>
+    static void Speakers(params GameObject[] men)
+    {
+        for (int i = 0; i < 3; i++) men[i].tag = "Job" + new string('b', i);
+        men[1].SetActive(false);
+        men[2].SetActive(false);
+    }
+
     [Fact]
     public void Level_1_three_talks_in_order_then_clear()
     {
         var level = Stage.Level<Level_1_Script>(1);
-        level.Men1.tag = "Job";
-        level.Men2.tag = "Jobb";
-        level.Men3.tag = "Jobbb";
-        level.Men2.SetActive(false);
-        level.Men3.SetActive(false);
+        Speakers(level.Men1, level.Men2, level.Men3);
         foreach (var (men, done, seconds) in new[] { (level.Men1, level.D_Men1, 12f), (level.Men2, level.D_Men2, 10f), (level.Men3, level.D_Men3, 10f) })
         {
             Stage.Enter(men);
@@ -239,11 +243,7 @@ public class LevelTests
     public void Level_11_three_talks_give_the_orders_in_turn_then_clear()
     {
         var level = Stage.Level<Level_11_Script>(11);
-        level.Men1.tag = "Job";
-        level.Men2.tag = "Jobb";
-        level.Men3.tag = "Jobbb";
-        level.Men2.SetActive(false);
-        level.Men3.SetActive(false);
+        Speakers(level.Men1, level.Men2, level.Men3);
         foreach (var (men, order, seconds) in new[] { (level.Men1, level.Order_1, 11f), (level.Men2, level.Order_2, 12f), (level.Men3, level.Order_3, 13f) })
         {
             Stage.Enter(men);
