@@ -61,7 +61,6 @@ public class Dailog_L2 : MonoBehaviour {
 		
 		if(col.gameObject.tag == "StartText"){
 			
-			audio_source.PlayOneShot(Male1_Voice,0.3f);	
 			Start_Text.SetActive(false);
 			
 		}

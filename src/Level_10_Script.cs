@@ -21,6 +21,7 @@ using UnityEngine;
 	public GameObject D_Men1;
 	public AnimationClip Idle;
 	public GameObject Main_Cam_Audio;
+	bool Job_Queued;
 	// Use this for initialization
 	void Start () 
 	{
@@ -79,9 +80,10 @@ using UnityEngine;
 
 
         Cam.SetActive(true);
-		// Queued on every stay step as in Level_1, so wait and everything after it can run many
-		// times.
-		Invoke("wait",5f);
+		// Queued on the first stay step only, as in Level_1, so wait and everything after it run
+		// once.
+		if (!Job_Queued) Invoke("wait",5f);
+		Job_Queued = true;
 		}
     }
 	    void OnTriggerExit(Collider obj)

@@ -30,6 +30,7 @@ public class Level_11_Script : MonoBehaviour {
 
 
     public GameObject Main_Cam_Audio;
+    bool Job_Queued, Jobb_Queued, Jobbb_Queued;
 
     public GameObject Order_1;
     public GameObject Order_2;
@@ -146,7 +147,7 @@ public class Level_11_Script : MonoBehaviour {
 
     /// <summary>
     /// This runs on every physics step while the player overlaps the trigger. Each call re-applies
-    /// the cutscene state and schedules the talk timer again.
+    /// the cutscene state; the talk timer is scheduled on the first call only.
     /// </summary>
     void OnTriggerStay(Collider obj)
     {
@@ -169,7 +170,8 @@ public class Level_11_Script : MonoBehaviour {
             Pause_BTN.SetActive(false);
             // After 8 s the speaker starts animating. wait then adds 3 s before control returns,
             // so the first talk lasts about 11 s from entry.
-            Invoke("wait", 8f);
+            if (!Job_Queued) Invoke("wait", 8f);
+            Job_Queued = true;
         }
 
 
@@ -190,7 +192,8 @@ public class Level_11_Script : MonoBehaviour {
             Touchh.SetActive(false);
             Pause_BTN.SetActive(false);
             // Second talk: 8 s, then 4 s more, about 12 s in total.
-            Invoke("wait_For_two", 8f);
+            if (!Jobb_Queued) Invoke("wait_For_two", 8f);
+            Jobb_Queued = true;
         }
 
 
@@ -212,7 +215,8 @@ public class Level_11_Script : MonoBehaviour {
             Pause_BTN.SetActive(false);
             // Third talk: 8 s, then 5 s more, then 3 s before the level clears. That is about 16 s
             // from entry to clear.
-            Invoke("wait_For_three", 8f);
+            if (!Jobbb_Queued) Invoke("wait_For_three", 8f);
+            Jobbb_Queued = true;
         }
     }
 

@@ -22,6 +22,7 @@ public GameObject D_Men2;
 public GameObject D_Men3;
 	public AnimationClip Idle;
 	public GameObject Main_Cam_Audio;
+	bool Job_Queued, Jobb_Queued, Jobbb_Queued;
 	// Use this for initialization
 	void Start () 
 	{
@@ -112,8 +113,8 @@ public GameObject D_Men3;
 		} 
     }
 	/// <summary>
-	/// Runs on every physics step while inside, so Invoke is queued again each step; every queued
-	/// call fires later, and Wait_False runs once for each one.
+	/// Runs on every physics step while inside; each talk is queued by Invoke on its first step
+	/// only, so its wait and finish run once.
 	/// </summary>
 	void OnTriggerStay(Collider obj)
     {
@@ -135,7 +136,8 @@ public GameObject D_Men3;
 		Touch.gameObject.SetActive(false);
 		Pause_BTN.SetActive(false);
 		// Five seconds of close-up before the character's animation is turned on in wait.
-		Invoke("wait",5f);
+		if (!Job_Queued) Invoke("wait",5f);
+		Job_Queued = true;
 		}
 
 		 if (obj.gameObject.tag=="Jobb"){
@@ -154,7 +156,8 @@ public GameObject D_Men3;
 		Joystick.SetActive(false);
 		Touch.gameObject.SetActive(false);
 		Pause_BTN.SetActive(false);
-				Invoke("wait_For_two",5f);
+				if (!Jobb_Queued) Invoke("wait_For_two",5f);
+				Jobb_Queued = true;
 		} 
 		 if (obj.gameObject.tag=="Jobbb"){
 			    	if (ETCInput.GetAxis("Vertical")  != 0) {
@@ -172,7 +175,8 @@ public GameObject D_Men3;
 		Joystick.SetActive(false);
 		Touch.gameObject.SetActive(false);
 		Pause_BTN.SetActive(false);
-			Invoke("wait_For_three",5f);
+			if (!Jobbb_Queued) Invoke("wait_For_three",5f);
+			Jobbb_Queued = true;
 		} 
     }
 	    /// <summary>

@@ -13,6 +13,7 @@ public class Level_2_Script : MonoBehaviour {
     public GameObject Cam;
     public GameObject Main_Cam_Audio;
     public GameObject Pick_Trig;
+    bool Talk_Queued;
 
     public AnimationClip Talking;
     public AnimationClip Walk;
@@ -64,7 +65,7 @@ public class Level_2_Script : MonoBehaviour {
 
     /// <summary>
     /// Runs on every physics step while the player overlaps the owner. Each call re-applies the
-    /// camera and schedules wait again.
+    /// camera; wait is scheduled on the first call only.
     /// </summary>
     void OnTriggerStay(Collider col)
     {
@@ -85,7 +86,8 @@ public class Level_2_Script : MonoBehaviour {
             Cam.SetActive(true);
             // After 3 s the owner starts animating. wait then adds 4 s before the controls come
             // back, about 7 s in total.
-            Invoke("wait", 3f);
+            if (!Talk_Queued) Invoke("wait", 3f);
+            Talk_Queued = true;
         }
     }
 

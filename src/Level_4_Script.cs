@@ -18,6 +18,7 @@ public class Level_4_Script : MonoBehaviour
     public GameObject House_Store,Store,Store_BTN;
     public GameObject Joy,House_Trig;
     public float AnimSpeed = 5f;
+    bool Talk_Queued;
 
 
     void Start()
@@ -80,9 +81,8 @@ public class Level_4_Script : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs every physics step while inside, so each step adds another wait and Money_Gone call.
-    /// The sequence begins 2 s after first contact, and the calls keep firing for as long as the
-    /// player stays.
+    /// Runs every physics step while inside; the first step alone queues wait and Money_Gone, so
+    /// the sequence begins 2 s after first contact and runs once.
     /// </summary>
     public void OnTriggerStay(Collider col)
     {
@@ -104,9 +104,10 @@ public class Level_4_Script : MonoBehaviour
             Joy.SetActive(false);
             Main_Cam.SetActive(false);
             Owner.GetComponent<Animation>().enabled = true;
-            Invoke("wait", 4f);
+            if (!Talk_Queued) Invoke("wait", 4f);
 
-            Invoke("Money_Gone", 2f);
+            if (!Talk_Queued) Invoke("Money_Gone", 2f);
+            Talk_Queued = true;
         }
     }
 

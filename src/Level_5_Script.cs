@@ -14,6 +14,7 @@ public class Level_5_Script : MonoBehaviour
     public GameObject Seeds_InHand,Seeds_InShop,Pick_BTN,Cam_Seed;
     public AnimationClip Talk,Walk,Idle;
     public float AnimSpeed = 5f;
+    bool Talk_Queued;
 
 
     void Start()
@@ -70,8 +71,8 @@ public class Level_5_Script : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs every physics step inside the trigger, so wait and Talk_Gone are queued again and again
-    /// while the player stays.
+    /// Runs every physics step inside the trigger; wait and Talk_Gone are queued on the first step
+    /// only.
     /// </summary>
     public void OnTriggerStay(Collider col)
     {
@@ -91,9 +92,10 @@ public class Level_5_Script : MonoBehaviour
             Owner.GetComponent<Animation>().enabled = true;
             Joy.gameObject.SetActive(false);
             Pause_BTN.gameObject.SetActive(false);
-            Invoke("wait", 4f);
+            if (!Talk_Queued) Invoke("wait", 4f);
 
-            Invoke("Talk_Gone", 2f);
+            if (!Talk_Queued) Invoke("Talk_Gone", 2f);
+            Talk_Queued = true;
         }
     }
 

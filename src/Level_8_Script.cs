@@ -78,8 +78,8 @@ public class Level_8_Script : MonoBehaviour {
 				print("there");
 				Wait_Over ();
 				Switch_Trig_0 ();
-				// Completion handlers set pressed to false, so this block runs once per spot
-				// rather than every frame.
+				// Completion handlers set pressed to false and Drop_Counter to 0, so this block
+				// runs once per spot rather than every frame, or again on a later hold.
 				Des_Col4 ();
 
 				WaterFill.gameObject.SetActive(false);
@@ -151,18 +151,22 @@ public class Level_8_Script : MonoBehaviour {
 		if (col.gameObject.tag == "Drop") {
 			Drop_Button.SetActive(false);
 			WaterFill.gameObject.SetActive (false);
+			Drop_Counter = 0;
 		}
 		if (col.gameObject.tag == "Drop2") {
 			Drop_Button.SetActive(false);
 			WaterFill.gameObject.SetActive (false);
+			Drop_Counter = 0;
 		}
 		if (col.gameObject.tag == "Drop3") {
 			Drop_Button.SetActive(false);
 			WaterFill.gameObject.SetActive (false);
+			Drop_Counter = 0;
 		}
 		if (col.gameObject.tag == "Drop4") {
 			Drop_Button.SetActive(false);
 			WaterFill.gameObject.SetActive (false);
+			Drop_Counter = 0;
 		}
 	}
 
@@ -202,6 +206,7 @@ public class Level_8_Script : MonoBehaviour {
 
 	void Des_Col() {
 		pressed = false;
+		Drop_Counter = 0;
 		Trig2.GetComponent<BoxCollider> ().enabled = false;
 		Trig3.GetComponent<BoxCollider> ().enabled = true;
 		Invoke ("partical_Des_2", .5f);
@@ -209,6 +214,7 @@ public class Level_8_Script : MonoBehaviour {
 
 	void Des_Col2() {
 		pressed = false;
+		Drop_Counter = 0;
 		Trig3.GetComponent<BoxCollider> ().enabled = false;
 
 		Trig4.GetComponent<BoxCollider> ().enabled = true;
@@ -217,6 +223,7 @@ public class Level_8_Script : MonoBehaviour {
 
 	void Des_Col3() {
 		pressed = false;
+		Drop_Counter = 0;
 		Trig4.GetComponent<BoxCollider> ().enabled = false;
 		Final_Cam.SetActive(true);
 		Invoke ("clear", 3f);
@@ -231,6 +238,7 @@ public class Level_8_Script : MonoBehaviour {
 		Drop_Trig.GetComponent<BoxCollider> ().enabled = false;
 		Trig2.GetComponent<BoxCollider> ().enabled = true;
 		pressed = false;
+		Drop_Counter = 0;
 	
 		Invoke ("partical_Des_1", .5f);
 	}
@@ -264,8 +272,7 @@ public class Level_8_Script : MonoBehaviour {
 
 	public void Water_on() {
 		Water_Particals.SetActive (true);
-		// pressed is set only for counters 1 to 4, so holding before entering any spot drains
-		// nothing.
+		// pressed is set only for counters 1 to 4, so holding outside a spot drains nothing.
 		if (Drop_Counter == 1) {
 			pressed = true;
 		}

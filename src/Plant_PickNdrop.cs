@@ -36,7 +36,8 @@ public class Plant_PickNdrop : MonoBehaviour
 
 			Pick_Tri.GetComponent<bl_MiniMapItem> ().DestroyItem (true); // destroy minimap icon
 		}
-		if (col.gameObject.tag == "Drop") 
+		// The drop button shows only while the plant is carried.
+		if (col.gameObject.tag == "Drop" && Plant_Hide.activeSelf) 
 		{
 			Drop_Button.SetActive (true);
 			Drop_Trig.GetComponent<bl_MiniMapItem> ().DestroyItem (true);

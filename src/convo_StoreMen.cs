@@ -56,7 +56,6 @@ public class convo_StoreMen : MonoBehaviour {
 		
 		if(col.gameObject.tag == "MiddleText"){
 			
-			audio_source.PlayOneShot(Male1_Voice,0.3f);	
 			Start_Text.SetActive(false);
 			
 		}

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -9,6 +10,11 @@ public class LevelTests
         Assert.False(Stage.Cleared);
         Stage.Run(0.5f);
         Assert.True(Stage.Cleared);
+        // Clears once: a resume from pause lets no second clear through.
+        Stage.Play.Pause_OnClick();
+        Stage.Play.Resume_OnClick();
+        Stage.Run(15);
+        Assert.Single(Regex.Matches(Stage.Output, "LevelCompleteAdCall"));
     }
 
     /// <summary>The talk triggers tagged Job, Jobb and Jobbb; each talk shows the next speaker.</summary>
@@ -28,7 +34,9 @@ public class LevelTests
         {
             Stage.Enter(men);
             Assert.True(men.GetComponent<bl_MiniMapItem>().Removed);
-            Stage.Run(seconds + 0.1f);
+            Stage.Run(1);
+            Assert.False(level.Joystick.activeSelf);
+            Stage.Run(seconds - 0.9f);
             Assert.True(done.activeSelf);
             Assert.False(men.activeSelf);
             Assert.True(level.Joystick.activeSelf);
@@ -50,6 +58,7 @@ public class LevelTests
         plant.Drop_Trig.tag = "Drop";
         level.Pick_Trig.SetActive(false);
         plant.Drop_Trig.SetActive(false);
+        plant.Drop_Button.SetActive(false);
         Stage.Enter(level.Owner);
         Assert.True(level.Pick_Trig.activeSelf);
         Stage.Run(7.1f);
@@ -58,11 +67,17 @@ public class LevelTests
         Stage.Leave(level.Owner);
         Stage.Enter(level.Pick_Trig);
         Assert.True(plant.PickButton.activeSelf);
+        Stage.Leave(level.Pick_Trig);
+        Stage.Enter(plant.Drop_Trig);
+        Assert.False(plant.Drop_Button.activeSelf);
+        Stage.Leave(plant.Drop_Trig);
+        Stage.Enter(level.Pick_Trig);
         plant.Pick_OnClick();
         Assert.True(carrying.enabled);
         Assert.False(animation.enabled);
         Stage.Leave(level.Pick_Trig);
         Stage.Enter(plant.Drop_Trig);
+        Assert.True(plant.Drop_Button.activeSelf);
         plant.Drop_OnClick();
         ClearsIn(7);
     }
@@ -134,6 +149,7 @@ public class LevelTests
         Stage.Enter(level.Owner);
         Assert.False(level.Joy.activeSelf);
         Stage.Run(8.1f);
+        Assert.True(level.TAke_Talk.activeSelf);
         Assert.True(level.Added.activeSelf);
         Assert.False(level.Total_Money.activeSelf);
         Assert.True(level.Joy.activeSelf);
@@ -204,6 +220,11 @@ public class LevelTests
         Assert.False(level.Drop_Button.activeSelf);
         Stage.Leave(level.Trig2);
         Stage.Enter(level.Drop_Trig);
+        Stage.Leave(level.Drop_Trig);
+        level.Water_on();
+        Stage.Run(2);
+        level.Water_Off();
+        Stage.Enter(level.Drop_Trig);
         level.Water_on();
         Stage.Run(1);
         level.Water_Off();
@@ -221,7 +242,9 @@ public class LevelTests
         }
         Assert.True(level.Plant_Show.activeSelf);
         Assert.True(level.Final_Cam.activeSelf);
-        ClearsIn(2.9f);
+        level.Water_on();
+        Stage.Run(2);
+        ClearsIn(0.9f);
     }
 
     [Fact]
