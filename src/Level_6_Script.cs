@@ -21,7 +21,7 @@ public class Level_6_Script : MonoBehaviour
     /// The collider from the last owner contact. Update runs its setup only while this is set and
     /// isTrigger is true.
     /// </summary>
-    private Collider cool;
+    private Collider ownerCollider;
 
     void Start()
     {
@@ -45,7 +45,7 @@ public class Level_6_Script : MonoBehaviour
     {
         // Runs once per contact, because isTrigger is cleared at the end of this block. Unlike the
         // stay-based levels, the setup is not repeated every frame.
-        if(isTrigger && cool)
+        if(isTrigger && ownerCollider)
         {
             if (ETCInput.GetAxis("Vertical") != 0)
             {
@@ -75,7 +75,7 @@ public class Level_6_Script : MonoBehaviour
         if (obj.gameObject.tag == "Owner")
         {
             isTrigger = true;
-            cool = obj;            
+            ownerCollider = obj;            
             // Each entry schedules its own wait call, so leaving and re-entering starts the
             // sequence again.
             Invoke("wait", 5);
