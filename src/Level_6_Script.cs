@@ -114,7 +114,7 @@ public class Level_6_Script : MonoBehaviour
             GetComponent<Animation>().CrossFade(Idle.name, 0.1f, PlayMode.StopAll);
         }
 
-        Invoke("Wait_False", 5f); ;
+        Invoke("Wait_False", 5f);
     }
 
     void Wait_False()
