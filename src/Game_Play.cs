@@ -85,9 +85,7 @@ public class Game_Play : MonoBehaviour {
 
 	public void Restart (){
 		
-		int sceneIndex = SceneManager.GetActiveScene().buildIndex;
-
-		SceneManager.LoadScene(sceneIndex, LoadSceneMode.Single);
+		SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex, LoadSceneMode.Single);
 
 
 
